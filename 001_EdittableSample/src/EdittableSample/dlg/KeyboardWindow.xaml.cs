@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace Common
+{
+    public partial class KeyboardWindow : Window
+    {
+        public KeyboardWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Common
+{
+    public enum KeyboardPlacement
+    {
+        StandAlone = 0,
+        ShowFromInside = 1,
+    }
+}
