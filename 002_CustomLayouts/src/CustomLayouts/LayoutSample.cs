@@ -31,7 +31,6 @@ namespace Layouts
             {
                 if (this.KeyboardMode == KeyboardMode.Custom)
                 {
-                    this.KeyboardMode = KeyboardMode.Custom;
                     virtualKeyboard.TemplateLayout = KeyboardLayout.Create(this.GetType().Assembly.GetManifestResourceStream("Layouts.CustomLayout.xml"));
                 }
             }
